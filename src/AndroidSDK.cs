@@ -68,6 +68,9 @@ public class AndroidSDK : MonoBehaviour {
 	
 	public void purchase(string purchaseID)
 	{
+		AndroidJavaClass cls = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject obj_activity = cls.GetStatic<AndroidJavaObject>("currentActivity");
+		obj_activity.Call("purchase", purchaseID);
 	}
 	
 	/// <summary>

@@ -151,14 +151,14 @@ public class UIOption : MonoBehaviour
 		_LabelAcceleration.text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.ACCELERATION);
 		// Items are rewritten in place in the current language. Indices 0 to 2 must stay in the
 		// order of CameraMode 0 to 2 in OnCameraChange.
-		_PopupCamera.items[0] = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.BACK);
+		_PopupCamera.items[0] = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.CAMERABACK);
 		_PopupCamera.items[1] = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.TOP);
 		_PopupCamera.items[2] = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.HOOD);
 		// An unknown mode leaves the label text as it was, and the popup value is then copied from
 		// that label.
 		switch (PlayerPrefs.GetInt ("CameraMode")) {
 		case 0:
-			_LabelCameraValue.text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.BACK);
+			_LabelCameraValue.text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.CAMERABACK);
 			break;
 		case 1:
 			_LabelCameraValue.text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.TOP);
