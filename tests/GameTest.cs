@@ -67,6 +67,11 @@ public abstract class GameTest : IDisposable
 	protected void StartLevel(int level)
 	{
 		ToLevels();
+		GoLevel(level);
+	}
+
+	protected void GoLevel(int level)
+	{
 		Do("tap UI Root/Scroll View/Sprite/ButtonLevel" + level, "tap UI Root/PanelLevelInfo/SpriteBottom/ButtonStartLevel");
 		WaitForScene("GameScene");
 	}
@@ -83,6 +88,7 @@ public abstract class GameTest : IDisposable
 		for (int i = 0; i < 600 && Application.loadedLevelName != scene; i++)
 			Engine.Frame();
 		Assert.Equal(scene, Application.loadedLevelName);
+		Engine.Frame();
 	}
 
 	protected static CarControl Car => GameScene._Instance._Player.GetComponent<CarControl>();
