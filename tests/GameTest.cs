@@ -49,24 +49,30 @@ public abstract class GameTest : IDisposable
 	protected static T Private<T>(object target, string field) =>
 		(T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 
-	protected void ToMenu() => Do("wait 9");
-
-	protected void ToGarage()
+	/// <summary>Launches into the main menu, where first-run defaults exist, and stores the given preferences.</summary>
+	protected void ToMenu(params (string key, int value)[] prefs)
 	{
-		ToMenu();
+		Do("wait 9");
+		foreach ((string key, int value) in prefs)
+			PlayerPrefs.SetInt(key, value);
+	}
+
+	protected void ToGarage(params (string key, int value)[] prefs)
+	{
+		ToMenu(prefs);
 		Do("tap UI Root/Button_Play", "wait 0.1");
 	}
 
-	protected void ToLevels()
+	protected void ToLevels(params (string key, int value)[] prefs)
 	{
-		ToGarage();
+		ToGarage(prefs);
 		Do("tap UI Root/Btn_Level", "wait 0.1");
 	}
 
 	/// <summary>From the level select through the level info and the loading scene into the race, at the countdown's start.</summary>
-	protected void StartLevel(int level)
+	protected void StartLevel(int level, params (string key, int value)[] prefs)
 	{
-		ToLevels();
+		ToLevels(prefs);
 		GoLevel(level);
 	}
 

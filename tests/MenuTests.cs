@@ -37,12 +37,8 @@ public class MenuTests : GameTest
 	[Fact]
 	public void MainMenuShowsTheStoredCarLanguageAndMusicAndMakesTheGlobalControllerOnce()
 	{
-		ToMenu();
-		PlayerPrefs.SetInt("Language", 3);
-		PlayerPrefs.SetInt("SelectedCar", 2);
-		PlayerPrefs.SetInt("ColorSelected2", 3);
-		PlayerPrefs.SetInt("IsMusicOn", 0);
-		Do("tap UI Root/Button_Play", "wait 0.1", "tap UI Root/Btn_Back", "wait 0.2");
+		ToGarage(("Language", 3), ("SelectedCar", 2), ("ColorSelected2", 3), ("IsMusicOn", 0));
+		Do("tap UI Root/Btn_Back", "wait 0.2");
 		Assert.Equal("UIMain", Application.loadedLevelName);
 		Assert.True(Shown("Quad/CarList/Car3"));
 		Assert.False(Shown("Quad/CarList/Car1"));
@@ -234,11 +230,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void LevelSelectUnlocksByAchievementsColoursMedalsAndDriftsItsStrips()
 	{
-		ToMenu();
-		for (int level = 1; level <= 4; level++)
-			for (int target = 0; target < 3; target++)
-				PlayerPrefs.SetInt("Level" + level + "Target" + target, 1);
-		Do("tap UI Root/Button_Play", "wait 0.1", "tap UI Root/Btn_Level", "wait 0.1");
+		ToLevels(Enumerable.Range(0, 12).Select(i => ("Level" + (i / 3 + 1) + "Target" + i % 3, 1)).ToArray());
 		const string levels = "UI Root/Scroll View/Sprite/ButtonLevel";
 		Assert.Equal("12", Text("UI Root/Sprite/Label"));
 		Assert.Equal(11, PlayerPrefs.GetInt("MaxLevel"));

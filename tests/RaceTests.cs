@@ -45,13 +45,7 @@ public class RaceTests : GameTest
 	[Fact]
 	public void RaceStartsWithTheSelectedCarItsUpgradesTheLevelSkyAndACountdown()
 	{
-		ToMenu();
-		PlayerPrefs.SetInt("CarUnlock2", 1);
-		PlayerPrefs.SetInt("SelectedCar", 2);
-		PlayerPrefs.SetInt("Car2Upgrade0", 4);
-		PlayerPrefs.SetInt("CameraMode", 1);
-		Do("tap UI Root/Button_Play", "wait 0.1", "tap UI Root/Btn_Level", "wait 0.1");
-		GoLevel(1);
+		StartLevel(1, ("CarUnlock2", 1), ("SelectedCar", 2), ("Car2Upgrade0", 4), ("CameraMode", 1));
 		Assert.Equal("Car3", Player.name);
 		Assert.Equal(92.7083f * 1.2f, Car._MaxSpeed, 3);
 		Assert.True(Shown("Main Camera/Sky/dipingxian_1Sprite") && !Shown("Main Camera/Sky/dipingxian_2Sprite"));
@@ -117,10 +111,7 @@ public class RaceTests : GameTest
 	[Fact]
 	public void AutomaticAccelerationStartsAtFirstGearSpeed()
 	{
-		ToMenu();
-		PlayerPrefs.SetInt("AccMode", 1);
-		Do("tap UI Root/Button_Play", "wait 0.1", "tap UI Root/Btn_Level", "wait 0.1");
-		GoLevel(1);
+		StartLevel(1, ("AccMode", 1));
 		Assert.False(Shown(Acc));
 		Do("wait 6");
 		Assert.Equal(1, DataInGame.Instance._AccOrBrake);
@@ -200,12 +191,7 @@ public class RaceTests : GameTest
 	[Fact]
 	public void ReverseLevelsSendOncomingTrafficAndDoubleTheScoreOnTheWrongWaySide()
 	{
-		ToMenu();
-		for (int target = 0; target < 3; target++)
-			PlayerPrefs.SetInt("Level1Target" + target, 1);
-		PlayerPrefs.SetInt("Level2Target0", 1);
-		Do("tap UI Root/Button_Play", "wait 0.1", "tap UI Root/Btn_Level", "wait 0.1");
-		GoLevel(5);
+		StartLevel(5, ("Level1Target0", 1), ("Level1Target1", 1), ("Level1Target2", 1), ("Level2Target0", 1));
 		Do("wait 5.5", "press " + Acc, "wait 6");
 		Assert.NotEmpty(Traffic);
 		Assert.All(Traffic, e => Assert.Equal(e._Data._EPosX <= EnemyData.EPosX.Pos2, e.transform.forward.z < 0f));

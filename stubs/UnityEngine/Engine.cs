@@ -362,7 +362,7 @@ namespace UnityEngine
 				bool stub = IsStubType(t);
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized || f.IsInitOnly || (!stub && !f.IsPublic))
+					if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly || (!stub && !f.IsPublic))
 						continue;
 					f.SetValue(to, CopyValue(f.GetValue(from), map));
 				}
@@ -393,7 +393,7 @@ namespace UnityEngine
 				return value;
 			object copy = Activator.CreateInstance(type);
 			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
-				if (!f.IsNotSerialized)
+				if ((f.Attributes & FieldAttributes.NotSerialized) == 0)
 					f.SetValue(copy, CopyValue(f.GetValue(value), map));
 			return copy;
 		}
