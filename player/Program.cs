@@ -22,7 +22,7 @@ namespace Player
 				}
 				catch (Exception e)
 				{
-					Console.WriteLine("error: " + e.GetType().Name + ": " + e.Message + (Environment.GetEnvironmentVariable("PLAYER_TRACE") != null ? "\n" + e.StackTrace : ""));
+					Console.WriteLine("error: " + e.GetType().Name + ": " + e.Message);
 				}
 			}
 			host.Quit();

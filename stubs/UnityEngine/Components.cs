@@ -51,7 +51,7 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public float duration = 1f;
-		internal float _StartTime;
+		[NonSerialized] internal float _StartTime;
 		public bool IsAlive() => Time.time - _StartTime < duration;
 	}
 
