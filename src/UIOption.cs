@@ -239,7 +239,7 @@ public class UIOption : MonoBehaviour
 
 	public void OnCameraChange ()
 	{
-		// Each label must equal the localized BACK, TOP or HOOD text exactly, because the popup
+		// Each label must equal the localized CAMERABACK, TOP or HOOD text exactly, because the popup
 		// holds display text. A text matching no case saves nothing.
 		switch (_PopupCamera.value) {
 		case "BACK":
