@@ -19,7 +19,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0f) { }
 
 		public static Vector3 zero => new Vector3(0f, 0f, 0f);
 		public static Vector3 one => new Vector3(1f, 1f, 1f);
@@ -195,9 +194,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		private static System.Random _Rng = new System.Random();
-
-		public static void InitState(int seed) { _Rng = new System.Random(seed); }
+		private static readonly System.Random _Rng = new System.Random();
 
 		/// <summary>Whole numbers from min up to, not including, max.</summary>
 		public static int Range(int min, int max) => max <= min ? min : _Rng.Next(min, max);

@@ -266,8 +266,6 @@ namespace UnityEngine
 
 		public static int GetInt(string key) => _Values.TryGetValue(key, out int value) ? value : 0;
 		public static void SetInt(string key, int value) => _Values[key] = value;
-		public static bool HasKey(string key) => _Values.ContainsKey(key);
-		public static void DeleteAll() => _Values.Clear();
 
 		public static IEnumerable<KeyValuePair<string, int>> All => _Values.ToArray();
 
