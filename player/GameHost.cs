@@ -93,8 +93,13 @@ namespace Player
 
 		private static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 
+		/// <summary>
+		/// The active object a touch reaches. As in Unity, where a touch is handled in a frame's
+		/// Update, the pending Starts run first.
+		/// </summary>
 		private static GameObject Target(string path)
 		{
+			Engine.RunStarts();
 			GameObject go = GameObject.Find(path);
 			if (go == null)
 				Console.WriteLine("no active object " + path);

@@ -52,16 +52,17 @@ namespace Player
 			return box;
 		}
 
-		/// <summary>A car about 2 wide: its body collider is tagged PlayerCar, its trigger child crashes into traffic.</summary>
+		/// <summary>
+		/// A car about 2 wide: its body is a trigger tagged PlayerCar that crashes into traffic, so
+		/// disabling it at the end of a run ends the crashes.
+		/// </summary>
 		private static void PlayerCar(Transform carList, string name)
 		{
 			Transform car = Node(carList, name);
 			car.gameObject.AddComponent<Rigidbody>();
-			Transform body = Node(car, "Body");
+			BoxCollider body = Trigger(car, "Body", new Vector3(0f, 0.75f, 0f), new Vector3(2f, 1.5f, 4.5f));
 			body.tag = "PlayerCar";
-			BoxCollider box = body.gameObject.AddComponent<BoxCollider>();
-			box.center = new Vector3(0f, 0.75f, 0f);
-			box.size = new Vector3(2f, 1.5f, 4.5f);
+			body.gameObject.AddComponent<CarCollisionTrigger>();
 			Player.Build.Body(car, "Body");
 			Node(car, "CarShadow");
 			Node(car, "tireFrontLParent/tireFrontL");
@@ -69,7 +70,6 @@ namespace Player
 			Node(car, "tireBackL");
 			Node(car, "tireBackR");
 			Transform brakeLight = Node(car, "BrakeLight", false);
-			Trigger(car, "CollisionTrigger", new Vector3(0f, 0.75f, 0f), new Vector3(2f, 1.5f, 4.5f)).gameObject.AddComponent<CarCollisionTrigger>();
 			CarControl control = car.gameObject.AddComponent<CarControl>();
 			control._IsControllable = true;
 			control._BrakeLight = brakeLight;
@@ -114,7 +114,7 @@ namespace Player
 
 		private static void Toggle(Transform parent, string path, System.Action onClick)
 		{
-			Button(parent, path, onClick).gameObject.AddComponent<UIToggle>();
+			Button(parent, path, onClick).gameObject.AddComponent<UIToggle>().group = 1;
 			Label(parent, path + "/Label");
 		}
 

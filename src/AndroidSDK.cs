@@ -94,7 +94,9 @@ public class AndroidSDK : MonoBehaviour {
 	
 	public void share()
 	{
-		
+		AndroidJavaClass cls = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject obj_activity = cls.GetStatic<AndroidJavaObject>("currentActivity");
+		obj_activity.Call("share");
 	}
 
 	
@@ -115,7 +117,9 @@ public class AndroidSDK : MonoBehaviour {
 	
 	public void showInfo(string str)
 	{
-		
+		AndroidJavaClass cls = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject obj_activity = cls.GetStatic<AndroidJavaObject>("currentActivity");
+		obj_activity.Call("showInfo", str);
 	}
 	
 	public void exitGame()

@@ -66,7 +66,7 @@ public class MenuTests : GameTest
 		Assert.False(Shown("UI Root/Button_Logout"));
 		Find("UI Root").GetComponent<UI_Main>().showLogout();
 		Do("tap UI Root/Button_Rate", "tap UI Root/Button_Share", "tap UI Root/Button_Logout", "key Escape", "tap UI Root/Button_H5", "tap UI Root/Button_Push");
-		Assert.Contains("android: Login()\nandroid: Logout()\nandroid: showExit()\n", Printed.Replace("\r", ""));
+		Assert.Contains("android: Login()\nandroid: share()\nandroid: Logout()\nandroid: showExit()\n", Printed.Replace("\r", ""));
 		Assert.Contains("open URL http://games.example/game/app/ThroughtheCave/index.html?source=app", Printed);
 		Assert.Contains("open URL https://play.google.com/store/apps/details?id=com.example.racer", Printed);
 		Do("tap UI Root/Button_Play", "wait 0.1");
@@ -76,8 +76,11 @@ public class MenuTests : GameTest
 	[Fact]
 	public void OptionsToggleMusicAndSoundAndStoreLanguageCameraControlAndAcceleration()
 	{
-		ToMenu();
-		Do("tap UI Root/Button_Option", "tap " + Option + "Toggle_Music", "tap " + Option + "Toggle_Sound");
+		// UIMain loads at the end of the frame before: the tap comes before any of its Starts ran.
+		Do("wait 8.5", "tap UI Root/Button_Option", "wait 0.2");
+		Assert.Equal("MUSIC", Text(Option + "Toggle_Music/LabelName"));
+		Assert.DoesNotContain(Engine.Roots, root => root.name == "_AudioController");
+		Do("tap " + Option + "Toggle_Music", "tap " + Option + "Toggle_Sound");
 		Assert.Equal(0, PlayerPrefs.GetInt("IsMusicOn"));
 		Assert.Equal(0, PlayerPrefs.GetInt("IsSoundOn"));
 		Assert.False(Find(Option + "Toggle_Music").GetComponent<UIToggle>().value);

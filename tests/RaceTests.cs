@@ -292,10 +292,14 @@ public class RaceTests : GameTest
 	public void FinishingTheLevelStopsCameraAndControlAndShowsTheResult()
 	{
 		Go();
+		int gold = PlayerPrefs.GetInt("Gold");
 		Do("press " + Acc);
 		RunUntil(() => Printed.Contains("analytics: FinishLevel 1"), 60f);
 		Assert.True(GameScene._Instance.GetComponent<CameraControl>()._stop);
 		Assert.False(Car._IsControllable);
+		// Traffic reaching the car after the finish crashes nothing.
+		Player.position = new Vector3(3.5f, 0f, Player.position.z);
+		Spawn(2, Player.position.z);
 		float cameraZ = GameScene._Instance.transform.position.z;
 		Do("wait 1.4");
 		Assert.False(Shown("UI Root/Panel_Result"));
@@ -303,7 +307,11 @@ public class RaceTests : GameTest
 		Assert.True(Shown("UI Root/Panel_Result"));
 		Assert.Equal(cameraZ, GameScene._Instance.transform.position.z);
 		Assert.Equal("LEVEL  1", Text("UI Root/Panel_Result/Label"));
-		Assert.True(PlayerPrefs.GetInt("Gold") > 0);
+		Do("wait 4.5");
+		Assert.DoesNotContain("analytics: FailLevel", Printed);
+		string total = Text("UI Root/Panel_Result/SpriteStatus/SpriteTotalCoin/LabelCoin");
+		Assert.Equal(gold + int.Parse(total.TrimStart('+')), PlayerPrefs.GetInt("Gold"));
+		Assert.True(PlayerPrefs.GetInt("Gold") > gold);
 	}
 
 	[Fact]
@@ -430,9 +438,17 @@ public class RaceTests : GameTest
 		Do("tap " + Hud + "SpriteReady/ButtonButton");
 		Assert.Equal(1, PlayerPrefs.GetInt("ControlMode"));
 		Assert.True(Shown(Hud + "SpriteControl/SpriteButton") && !Shown(Hud + "SpriteControl/SpriteGyro"));
+		Assert.Equal((false, true, false), Toggles());
 		Do("tap " + Hud + "SpriteReady/ButtonSteer");
 		Assert.Equal(2, PlayerPrefs.GetInt("ControlMode"));
 		Assert.True(Shown(Hud + "SpriteControl/SpriteSteer") && !Shown(Hud + "SpriteControl/SpriteButton"));
+		Assert.Equal((false, false, true), Toggles());
+	}
+
+	private static (bool, bool, bool) Toggles()
+	{
+		bool On(string name) => Find(Hud + "SpriteReady/" + name).GetComponent<UIToggle>().value;
+		return (On("ButtonGyro"), On("ButtonButton"), On("ButtonSteer"));
 	}
 
 	[Fact]
@@ -456,7 +472,7 @@ public class RaceTests : GameTest
 		int gold = PlayerPrefs.GetInt("Gold");
 		Do("tap UI Root/Panel_ResultEndless/ButtonList/ButtonVideo");
 		Assert.Contains("ads: Show(default) -> Failed", Printed);
-		Assert.Contains("error: The ad failed to be shown.", Printed);
+		Assert.Contains("android: showInfo(Sorry, Video ads is not ready, please try later)", Printed);
 		Assert.Equal(gold, PlayerPrefs.GetInt("Gold"));
 		Advertisement.AnswerNextShowWith(ShowResult.Finished);
 		Do("tap UI Root/Panel_ResultEndless/ButtonList/ButtonVideo");

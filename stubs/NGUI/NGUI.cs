@@ -37,9 +37,25 @@ public class UISlider : MonoBehaviour
 	}
 }
 
+/// <summary>A click turns a toggle of a group other than 0 on and the rest of its group off.</summary>
 public class UIToggle : MonoBehaviour
 {
+	private static readonly List<UIToggle> _All = new List<UIToggle>();
+
 	public bool value;
+	public int group;
+
+	private void Awake() => _All.Add(this);
+
+	private void OnClick()
+	{
+		if (group == 0)
+			return;
+		_All.RemoveAll(t => t == null);
+		foreach (UIToggle toggle in _All)
+			if (toggle.group == group)
+				toggle.value = toggle == this;
+	}
 }
 
 /// <summary>A new value runs onChange.</summary>

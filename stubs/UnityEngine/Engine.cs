@@ -624,7 +624,8 @@ namespace UnityEngine
 		#region frame loop
 		private static bool Live(MonoBehaviour mb) => !mb._destroyed && mb.enabled && mb.gameObject.activeInHierarchy;
 
-		private static void RunStarts()
+		/// <summary>Starts every behaviour that is awake and live but not yet started, in the order they were created.</summary>
+		public static void RunStarts()
 		{
 			for (int i = 0; i < _Behaviours.Count; i++)
 			{
