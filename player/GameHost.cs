@@ -32,7 +32,7 @@ namespace Player
 		public bool Execute(string line)
 		{
 			line = line.Trim();
-			if (line.Length == 0 || line.StartsWith("#"))
+			if (line.Length == 0)
 				return true;
 			int space = line.IndexOf(' ');
 			string command = space < 0 ? line : line.Substring(0, space);

@@ -18,7 +18,7 @@ public class CameraControl : MonoBehaviour
 
 	void LateUpdate ()
 	{
-		if (_stop || GameScene._Instance == null || GameScene._Instance._Player == null)
+		if (_stop)
 			return;
 		Vector3 target = GameScene._Instance._Player.position;
 		transform.position = new Vector3 (transform.position.x, target.y + height, target.z - distance);

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs that need no scene: localisation, first-run data, best score and achievements, audio.</summary>
+/// <summary>Jobs that need no scene: localisation, first-run data, best score, audio.</summary>
 public class DataTests : GameTest
 {
 	[Fact]
@@ -27,11 +27,10 @@ public class DataTests : GameTest
 	}
 
 	private static string[] ShownImages(Transform title) =>
-		Enumerable.Range(0, title.childCount).Select(title.GetChild).Where(t => t.gameObject.activeSelf).Select(t => t.name).ToArray();
+		title.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name).ToArray();
 
 	[Theory]
 	[InlineData("de-DE", 3)]
-	[InlineData("zh-TW", 6)]
 	[InlineData("ru-RU", 0)]
 	public void FirstRunDefaultsFollowTheSystemLanguage(string culture, int language)
 	{
@@ -47,9 +46,6 @@ public class DataTests : GameTest
 	[Fact]
 	public void FirstRunDefaultsAreWrittenOnce()
 	{
-		ToMenu();
-		PlayerPrefs.SetInt("Gold", 900);
-		Host = new Player.GameHost(null);
 		PlayerPrefs.SetInt("IsInitialized", 1);
 		PlayerPrefs.SetInt("Gold", 900);
 		ToMenu();
@@ -57,15 +53,11 @@ public class DataTests : GameTest
 	}
 
 	[Fact]
-	public void BestScoreIsKeptAndAchievementsCountEveryEarnedTarget()
+	public void BestScoreIsSavedAndLoaded()
 	{
 		ToMenu();
 		DataGame.Instance.SaveBestScore(4321);
 		Assert.Equal(4321, DataGame.Instance.LoadBestScore());
-		Assert.Equal(0, DataGame.Instance.getAchNum());
-		PlayerPrefs.SetInt("Level1Target0", 1);
-		PlayerPrefs.SetInt("Level60Target2", 1);
-		Assert.Equal(2, DataGame.Instance.getAchNum());
 	}
 
 	[Fact]

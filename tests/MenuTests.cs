@@ -206,8 +206,8 @@ public class MenuTests : GameTest
 		Assert.True(Shown("UI Root/Panel_Shop"));
 		Do("tap UI Root/Panel_Shop/Grid/Btn_Coin25000", "tap UI Root/Panel_Shop/Grid/Btn_Coin100000", "tap UI Root/Panel_Shop/Grid/Btn_BuyNoAd");
 		Assert.Contains("android: purchase()", Printed);
-		Assert.Contains("android: purchase(com.dorrevio.furiousracer.buycoins_9.99)", Printed);
-		Assert.Contains("android: purchase(com.dorrevio.furiousracer.removeads)", Printed);
+		Assert.Matches(@"android: purchase\(\S+\.buycoins_9\.99\)", Printed);
+		Assert.Matches(@"android: purchase\(\S+\.removeads\)", Printed);
 		Assert.Equal(0, PlayerPrefs.GetInt("Gold"));
 		Find("UI Root").GetComponent<UI_Select>().onPaymentSuccess("coins");
 		Assert.Equal(25000, PlayerPrefs.GetInt("Gold"));

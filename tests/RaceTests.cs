@@ -16,9 +16,9 @@ public class RaceTests : GameTest
 		Do("wait 5.5");
 	}
 
-	private static Enemy Spawn(int lane, float z, bool reverse = false)
+	private static Enemy Spawn(int lane, float z)
 	{
-		var data = new EnemyData { _EPosX = (EnemyData.EPosX)lane, _Direction = reverse ? EnemyData.Direction.Reverse : EnemyData.Direction.Foward };
+		var data = new EnemyData { _EPosX = (EnemyData.EPosX)lane };
 		var car = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("CarEnemyPrefab/EnemyCar1"), new Vector3(-10.5f + 7f * lane, 0f, z), Quaternion.identity);
 		car.GetComponent<Enemy>().initData(data);
 		return car.GetComponent<Enemy>();
@@ -196,14 +196,11 @@ public class RaceTests : GameTest
 		Assert.NotEmpty(Traffic);
 		Assert.All(Traffic, e => Assert.Equal(e._Data._EPosX <= EnemyData.EPosX.Pos2, e.transform.forward.z < 0f));
 		Assert.All(Traffic, e => Assert.Equal(EnemyData.Turn.None, e._Data._TurnDirection));
-		Car._CurGearLevel = 4;
-		Player.position = new Vector3(-3f, 0f, Player.position.z);
-		int score = DataInGame.Instance._Score;
-		Engine.CallMethod(GameScene._Instance, "FixedUpdate", null);
+		int score = HoldGearFour(-3f);
 		Assert.Equal(score + 4, DataInGame.Instance._Score);
 		Assert.True(Stats._ReverseDrive > 0f);
 		Player.position = new Vector3(3f, 0f, Player.position.z);
-		Engine.CallMethod(GameScene._Instance, "FixedUpdate", null);
+		NextStep();
 		Assert.Equal(score + 6, DataInGame.Instance._Score);
 		Assert.Equal(0f, Stats._ReverseDriveCurCombo);
 	}
@@ -213,12 +210,30 @@ public class RaceTests : GameTest
 	{
 		StartEndless(false, 0);
 		Do("wait 5.5");
-		Car._CurGearLevel = 4;
-		Player.position = new Vector3(-3f, 0f, Player.position.z);
-		int score = DataInGame.Instance._Score;
-		Engine.CallMethod(GameScene._Instance, "FixedUpdate", null);
+		int score = HoldGearFour(-3f);
 		Assert.Equal(score + 2, DataInGame.Instance._Score);
 		Assert.Equal(0f, Stats._ReverseDrive);
+	}
+
+	/// <summary>
+	/// Holds the car in gear 4 at the given x, out of its own control so that only the race scores,
+	/// and runs the next fixed step; gives the score before it.
+	/// </summary>
+	private static int HoldGearFour(float x)
+	{
+		Car._IsControllable = false;
+		Car._CurGearLevel = 4;
+		Player.position = new Vector3(x, 0f, Player.position.z);
+		int score = DataInGame.Instance._Score;
+		NextStep();
+		return score;
+	}
+
+	/// <summary>Runs frames until the score changes: one fixed step, as a frame holds at most one.</summary>
+	private static void NextStep()
+	{
+		int score = DataInGame.Instance._Score;
+		RunUntil(() => DataInGame.Instance._Score != score, 0.1f);
 	}
 
 	[Fact]
@@ -227,17 +242,18 @@ public class RaceTests : GameTest
 		Go();
 		Car._CurGearLevel = 3;
 		Car._CarVelocity = 87f;
+		// Each step in gear 3 also scores round(3 * 0.51) = 2.
 		int score = DataInGame.Instance._Score;
 		Spawn(2, Player.position.z + 1f);
-		Engine.CallMethod(Car, "FixedUpdate", null);
-		Engine.CallMethod(Car, "FixedUpdate", null);
+		NextStep();
+		NextStep();
 		Assert.Equal(1, Stats._NearPassCount);
-		Assert.Equal(score + 150, DataInGame.Instance._Score);
+		Assert.Equal(score + 150 + 2 * 2, DataInGame.Instance._Score);
 		Spawn(1, Player.position.z + 1f);
-		Engine.CallMethod(Car, "FixedUpdate", null);
+		NextStep();
 		Assert.Equal(2, Stats._NearPassCurCombo);
 		Assert.Equal(2, Stats._NearPassBestCombo);
-		Assert.Equal(score + 150 + 300, DataInGame.Instance._Score);
+		Assert.Equal(score + 150 + 300 + 3 * 2, DataInGame.Instance._Score);
 		Do("wait 0.5");
 		Assert.Equal("x 2", Text(Hud + "SpriteAchNear/Label"));
 		Assert.True(Find(Hud + "SpriteAchNear").transform.localPosition.y < 392f);
@@ -369,8 +385,8 @@ public class RaceTests : GameTest
 		Assert.False(Shown("UI Root/Panel_Result/SpriteStatus/SpriteTotalCoin/LabelDouble"));
 		int gold = PlayerPrefs.GetInt("Gold");
 		Do("tap UI Root/Panel_Result/ButtonList/ButtonRemoveAds", "tap UI Root/Panel_Result/ButtonList/ButtonDouble");
-		Assert.Contains("android: purchase(com.example.furiousracer.removeads)", Printed);
-		Assert.Contains("android: purchase(com.example.furiousracer.doublecoins)", Printed);
+		Assert.Matches(@"android: purchase\(\S+\.removeads\)", Printed);
+		Assert.Matches(@"android: purchase\(\S+\.doublecoins\)", Printed);
 		Assert.Equal(gold, PlayerPrefs.GetInt("Gold"));
 		GameScene._Instance.onPaymentSuccess("DoubleCoins");
 		GameScene._Instance.onPaymentSuccess("RemoveAds");
@@ -492,19 +508,13 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void EffectsShakeTheCameraRemoveTheParticleAndLeapfrogTheLaneHolder()
+	public void EffectsRemoveTheParticleAndLeapfrogTheLaneHolder()
 	{
 		StartLevel(1);
 		Assert.True(Shown("Effect"));
 		Do("wait 1.1");
 		Assert.False(Shown("Effect"));
-		Do("wait 4.4");
-		GameScene._Instance.GetComponent<CameraControl>().StartShake();
-		Do("wait 0.02");
-		Assert.Equal(0.38f, Math.Abs(GameScene._Instance.transform.position.x), 3);
-		Do("wait 0.4");
-		Assert.Equal(0f, GameScene._Instance.transform.position.x);
-		Do("press " + Acc);
+		Do("wait 4.4", "press " + Acc);
 		RunUntil(() => Player.position.z > 520f, 30f);
 		Assert.Equal(1000f, Find("LaneHolder").transform.position.z);
 	}

@@ -24,6 +24,8 @@ namespace UnityEngine.Advertisements
 		/// <summary>For a test only: the answer of the next Show.</summary>
 		public static void AnswerNextShowWith(ShowResult result) => _NextResult = result;
 
+		internal static void Reset() => _NextResult = null;
+
 		public static void Show(string placementId, ShowOptions options)
 		{
 			ShowResult result = _NextResult ?? ShowResult.Failed;

@@ -51,7 +51,7 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public float duration = 1f;
-		[NonSerialized] internal float _StartTime;
+		internal float _StartTime;
 		public bool IsAlive() => Time.time - _StartTime < duration;
 	}
 
@@ -128,8 +128,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
-		public Vector3 point;
 		public Transform transform => collider?.transform;
 	}
 
@@ -138,9 +136,6 @@ namespace UnityEngine
 		private static HashSet<(Collider, Collider)> _Touching = new HashSet<(Collider, Collider)>();
 
 		internal static void Reset() => _Touching = new HashSet<(Collider, Collider)>();
-
-		/// <summary>Drops the pairs of objects that a scene load destroyed, with no exit messages.</summary>
-		internal static void Forget() => _Touching.RemoveWhere(p => p.Item1._destroyed || p.Item2._destroyed);
 
 		private static bool Live(Collider c) => c.enabled && !c._destroyed && c.gameObject.activeInHierarchy;
 
@@ -162,7 +157,7 @@ namespace UnityEngine
 				if (Hit(origin, dir, min, max, out float distance) && distance <= maxDistance && distance < best)
 				{
 					best = distance;
-					hitInfo = new RaycastHit { collider = c, distance = distance, point = origin + dir * distance };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;

@@ -68,6 +68,7 @@ namespace UnityEngine
 			Time.Reset();
 			Input.Reset();
 			Physics.Reset();
+			Advertisements.Advertisement.Reset();
 			Application.loadedLevelName = string.Empty;
 		}
 
@@ -362,7 +363,7 @@ namespace UnityEngine
 				bool stub = IsStubType(t);
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly || (!stub && !f.IsPublic))
+					if (f.IsInitOnly || (!stub && !f.IsPublic))
 						continue;
 					f.SetValue(to, CopyValue(f.GetValue(from), map));
 				}
@@ -393,8 +394,7 @@ namespace UnityEngine
 				return value;
 			object copy = Activator.CreateInstance(type);
 			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
-				if ((f.Attributes & FieldAttributes.NotSerialized) == 0)
-					f.SetValue(copy, CopyValue(f.GetValue(value), map));
+				f.SetValue(copy, CopyValue(f.GetValue(value), map));
 			return copy;
 		}
 
@@ -439,7 +439,6 @@ namespace UnityEngine
 			foreach (GameObject root in _Roots.ToArray())
 				if (!root._keepOnLoad)
 					DestroyNow(root);
-			Physics.Forget();
 			Application.loadedLevelName = name;
 			_Deferring++;
 			try
@@ -475,7 +474,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls the named method if the behaviour has one; passes the value where it takes an argument.</summary>
-		public static object CallMethod(MonoBehaviour mb, string name, object value)
+		internal static object CallMethod(MonoBehaviour mb, string name, object value)
 		{
 			MethodInfo method = FindMethod(mb.GetType(), name);
 			if (method == null)
@@ -500,13 +499,12 @@ namespace UnityEngine
 		private sealed class Routine
 		{
 			public MonoBehaviour Owner;
-			public readonly Stack<IEnumerator> Stack = new Stack<IEnumerator>();
+			public IEnumerator Body;
 			public object Wait;
 			public int YieldFrame;
 			public int YieldFixedStep;
 			public Phase YieldPhase;
 			public double ResumeAt;
-			public Coroutine Handle;
 		}
 
 		private sealed class InvokeEntry
@@ -519,40 +517,27 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator enumerator)
 		{
-			var routine = new Routine { Owner = owner, Handle = new Coroutine() };
-			routine.Stack.Push(enumerator);
+			var routine = new Routine { Owner = owner, Body = enumerator };
 			_Routines.Add(routine);
 			Step(routine);
-			return routine.Handle;
+			return new Coroutine();
 		}
 
 		/// <summary>Runs the routine to its next yield and records what it waits for.</summary>
 		private static void Step(Routine routine)
 		{
-			while (routine.Stack.Count > 0)
+			if (!routine.Body.MoveNext())
 			{
-				IEnumerator top = routine.Stack.Peek();
-				if (!top.MoveNext())
-				{
-					routine.Stack.Pop();
-					continue;
-				}
-				object current = top.Current;
-				if (current is IEnumerator nested)
-				{
-					routine.Stack.Push(nested);
-					continue;
-				}
-				routine.Wait = current;
-				routine.YieldFrame = frameCount;
-				routine.YieldFixedStep = _FixedSteps;
-				routine.YieldPhase = _Phase;
-				if (current is WaitForSeconds wait)
-					routine.ResumeAt = Time._Time + wait._Seconds;
+				_Routines.Remove(routine);
 				return;
 			}
-			routine.Handle._Done = true;
-			_Routines.Remove(routine);
+			object current = routine.Body.Current;
+			routine.Wait = current;
+			routine.YieldFrame = frameCount;
+			routine.YieldFixedStep = _FixedSteps;
+			routine.YieldPhase = _Phase;
+			if (current is WaitForSeconds wait)
+				routine.ResumeAt = Time._Time + wait._Seconds;
 		}
 
 		private static bool Ready(Routine r, Phase phase)
@@ -572,8 +557,6 @@ namespace UnityEngine
 					return Time._Time >= r.ResumeAt - 1e-6;
 				case AsyncOperation op:
 					return op.isDone;
-				case Coroutine c:
-					return c._Done;
 				default:
 					return frameCount > r.YieldFrame;
 			}

@@ -61,7 +61,6 @@ namespace UnityEngine
 			Engine.GameObjectCreated(this);
 		}
 
-		public GameObject() : this("New Game Object") { }
 
 		public Transform transform { get; }
 
@@ -141,7 +140,7 @@ namespace UnityEngine
 		internal Transform _parent;
 		internal readonly List<Transform> _children = new List<Transform>();
 
-		public Transform parent { get => _parent; set => SetParent(value, true); }
+		public Transform parent => _parent;
 
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
@@ -163,8 +162,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount => _children.Count;
-		public Transform GetChild(int index) => _children[index];
 		public IEnumerator GetEnumerator() => _children.ToArray().GetEnumerator();
 
 		public Vector3 localPosition { get => _localPosition; set => _localPosition = value; }

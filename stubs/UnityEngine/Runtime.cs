@@ -47,22 +47,17 @@ namespace UnityEngine
 	public enum TouchPhase
 	{
 		Began,
-		Moved,
-		Stationary,
-		Ended,
-		Canceled
+		Moved
 	}
 
 	public struct Touch
 	{
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
 	}
 
 	public enum KeyCode
 	{
-		None,
 		Escape
 	}
 
@@ -97,7 +92,7 @@ namespace UnityEngine
 		{
 			var position = new Vector2(x, Screen.height / 2f);
 			if (_Held && _Touches.Count == 1)
-				_Touches[0] = new Touch { position = position, deltaPosition = position - _Touches[0].position, phase = TouchPhase.Moved };
+				_Touches[0] = new Touch { position = position, phase = TouchPhase.Moved };
 			else
 			{
 				_Touches.Clear();
@@ -117,7 +112,7 @@ namespace UnityEngine
 		{
 			Vector2 from = _Touches.Count > 0 ? _Touches[0].position : new Vector2(Screen.width / 2f, Screen.height / 2f);
 			_Touches.Clear();
-			_Touches.Add(new Touch { position = from + new Vector2(dx, dy), deltaPosition = new Vector2(dx, dy), phase = TouchPhase.Moved });
+			_Touches.Add(new Touch { position = from + new Vector2(dx, dy), phase = TouchPhase.Moved });
 			_MouseX = dx;
 			_MouseY = dy;
 		}
@@ -234,7 +229,6 @@ namespace UnityEngine
 
 	public sealed class Coroutine : YieldInstruction
 	{
-		internal bool _Done;
 	}
 
 	/// <summary>
@@ -311,14 +305,12 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class HeaderAttribute : Attribute
 	{
-		public readonly string header;
-		public HeaderAttribute(string header) { this.header = header; }
+		public HeaderAttribute(string header) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class RangeAttribute : Attribute
 	{
-		public readonly float min, max;
-		public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
+		public RangeAttribute(float min, float max) { }
 	}
 }
