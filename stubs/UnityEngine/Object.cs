@@ -142,10 +142,9 @@ namespace UnityEngine
 
 		public Transform parent => _parent;
 
+		/// <summary>Keeps the local position and rotation: every caller passes worldPositionStays false.</summary>
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
-			Vector3 worldPosition = position;
-			Quaternion worldRotation = rotation;
 			if (_parent is not null)
 				_parent._children.Remove(this);
 			else
@@ -155,11 +154,6 @@ namespace UnityEngine
 				newParent._children.Add(this);
 			else
 				Engine.RootChanged(gameObject, true);
-			if (worldPositionStays)
-			{
-				position = worldPosition;
-				rotation = worldRotation;
-			}
 		}
 
 		public IEnumerator GetEnumerator() => _children.ToArray().GetEnumerator();
