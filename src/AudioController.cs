@@ -57,8 +57,11 @@ public class AudioController : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		
-		// Awake overwrites the static field, so when several controllers exist the last one to
-		// wake wins, and the lazy getter only creates one if none is found.
+		// The last controller to wake wins and an earlier one is destroyed, so one music source
+		// plays; the lazy getter only creates one if none is found.
+		if (_Instance != null && _Instance != this) {
+			Destroy (_Instance.gameObject);
+		}
 		_Instance = this;
 		
 		DontDestroyOnLoad(_Instance.gameObject);

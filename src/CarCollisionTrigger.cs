@@ -15,10 +15,11 @@ public class CarCollisionTrigger : MonoBehaviour {
 
 	/// <summary>
 	/// Any trigger tagged "Enemy" ends the run: the car loses control and stops, and the enemy is
-	/// halted too.
+	/// halted too. This collider is then switched off, so a later car cannot end the run again.
 	/// </summary>
 	void OnTriggerEnter (Collider colliderInfo) {
 		if (colliderInfo.gameObject.tag == "Enemy") {
+			GetComponent<BoxCollider>().enabled = false;
 			transform.parent.GetComponent<CarControl>()._IsControllable = false;
 			transform.parent.GetComponent<CarControl>()._CarVelocity = 0;
 			transform.parent.GetComponent<CarControl>()._CurGearLevel = 0;

@@ -30,7 +30,12 @@ public class DataGame : MonoBehaviour
 
 	private void Awake()
 	{
-		// Assigns itself so a scene-placed DataGame wins over one created lazily by Instance.
+		// Assigns itself so a scene-placed DataGame wins over one created lazily by Instance, which
+		// is destroyed.
+		if (_Instance != null && _Instance != this)
+		{
+			UnityEngine.Object.Destroy(_Instance.gameObject);
+		}
 		_Instance = this;
 		UnityEngine.Object.DontDestroyOnLoad(_Instance.gameObject);
 		_IsInitialized = PlayerPrefs.GetInt("IsInitialized");

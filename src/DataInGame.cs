@@ -70,9 +70,12 @@ public class DataInGame : MonoBehaviour
 	// Use this for initialization
 	void Awake ()
 	{
-		// Assigned unconditionally, so a second DataInGame loaded with a scene replaces the cached
-		// reference. The earlier object, already kept alive by DontDestroyOnLoad, is not removed
-		// here.
+		// A second DataInGame loaded with a scene is destroyed, so the earlier one, kept alive by
+		// DontDestroyOnLoad, keeps the session's flags.
+		if (_Instance != null && _Instance != this) {
+			Destroy (gameObject);
+			return;
+		}
 		_Instance = this;
 		DontDestroyOnLoad(_Instance.gameObject);
 		

@@ -78,7 +78,7 @@ public class Enemy : MonoBehaviour
 		if(Physics.Raycast(_Transform.position + new Vector3(0.0f, 0.0f, 0.0f), _Transform.forward, out hit, 25.0f, playercar)){
 			// Far ahead, only match the leading car's speed; close ahead, drop 15 below it, but
 			// never under 5.
-			if((hit.transform.position.z - _Transform.position.z) >15.0f){
+			if(Mathf.Abs(hit.transform.position.z - _Transform.position.z) >15.0f){
 				if(_Speed > hit.transform.GetComponent<Enemy>()._Speed){
 					_Speed = hit.transform.GetComponent<Enemy>()._Speed;
 				}
@@ -133,14 +133,15 @@ public class Enemy : MonoBehaviour
 
 			if (_DirectionX < 0) {
 				_ClampX = Mathf.Clamp (_Transform.position.x, _DestinationX, _DestinationX + 7.0f);
-				// Reaching the target lane ends the turn signal loop and switches that light off.
-				if (Mathf.Abs (_ClampX - _DestinationX) < Mathf.Epsilon) {
+				// Reaching the target lane after the turn ends the turn signal loop and switches that
+				// light off.
+				if (_DidTurn && Mathf.Abs (_ClampX - _DestinationX) < Mathf.Epsilon) {
 					_IsTurnOver = true;
 					_BackLight[0].gameObject.SetActive (false);
 				}
 			} else if (_DirectionX > 0) {
 				_ClampX = Mathf.Clamp (_Transform.position.x, _DestinationX - 7.0f, _DestinationX);
-				if (Mathf.Abs (_ClampX - _DestinationX) < Mathf.Epsilon) {
+				if (_DidTurn && Mathf.Abs (_ClampX - _DestinationX) < Mathf.Epsilon) {
 					_IsTurnOver = true;
 					_BackLight[1].gameObject.SetActive (false);
 				}

@@ -206,15 +206,16 @@ public class LevelControllerEndless : MonoBehaviour {
     private EnemyData.CarID GetRandomCarID()
     {
         EnemyData.CarID _CarID = EnemyData.CarID.Car1;
-        // Interval i of this table maps to CarID i, so its width sets that car's chance out of 101
-        // draws; the last five models get narrower intervals than the 4-wide ones before them.
+        // Interval i of this table, its lower bound included, maps to CarID i, so its width sets
+        // that car's chance out of 100 draws; the last five models get narrower intervals than the
+        // 4-wide ones before them.
         float[] array = { 0, 4f, 8f, 12f, 16f, 20f, 24f, 28f, 32f, 36f, 40f, 44f, 48f, 52f, 56f, 60f, 64f, 68f, 72f, 76f,80f,  84f,  87f,  90f,  93f,   96f, 100f };
        
-        // The int overload excludes the upper bound, so this draws 0 to 100.
-        int random = Random.Range(0, 101);
+        // The int overload excludes the upper bound, so this draws 0 to 99.
+        int random = Random.Range(0, 100);
         for (int i = 0; i < array.Length - 1; i++)
         {
-            if (random > array[i] && random < array[i + 1])
+            if (random >= array[i] && random < array[i + 1])
             {
                 _CarID = (EnemyData.CarID)i;
             }

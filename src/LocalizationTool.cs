@@ -333,7 +333,7 @@ public class LocalizationTool : MonoBehaviour
 					break;
 					
 					case LabelID.NO:
-						strSetText = "OK";
+						strSetText = "NO";
 					break;
 					
 					case LabelID.COINSNOTENOUGH:

@@ -55,6 +55,7 @@ public class UI_Level : MonoBehaviour
 				_LabelTwoWay = uiRootTransform.Find ("PanelEndless/ButtonTwoWay/Label").GetComponent<UILabel> ();
 
 				//从0开始算，那么最大值是第N个才行，没问题！
+				PlayerPrefs.SetInt ("MaxLevel", 60);
 				for (int i = 0; i < 60; ++i) {
 						if (DataGame.Instance.getAchNum () < DataInGame.Instance._LevelUnlock [i]) { 
 								PlayerPrefs.SetInt ("MaxLevel", i);
@@ -118,8 +119,10 @@ public class UI_Level : MonoBehaviour
 						_ButtonLevel [i].Find ("SpriteLevelList/SpriteSpecial").gameObject.SetActive (false);
 				}
 				// The first locked level keeps its "to unlock" badge and everything after it is
-				// hidden. MaxLevel must stay below 60 here or the array index goes out of range.
-				_ButtonLevel [PlayerPrefs.GetInt ("MaxLevel")].Find ("SpriteLevelList/SpriteSpecial").gameObject.SetActive (true);
+				// hidden; with all 60 open there is none.
+				if (PlayerPrefs.GetInt ("MaxLevel") < 60) {
+						_ButtonLevel [PlayerPrefs.GetInt ("MaxLevel")].Find ("SpriteLevelList/SpriteSpecial").gameObject.SetActive (true);
+				}
 				for (int i = PlayerPrefs.GetInt ("MaxLevel") + 1; i < 60; ++i) {
 						_ButtonLevel [i].gameObject.SetActive (false);
 				}

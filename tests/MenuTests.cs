@@ -49,6 +49,17 @@ public class MenuTests : GameTest
 		Assert.False(Shown("UI Root/Sprite_Title/English"));
 		Assert.Equal(0f, Private<AudioSource>(AudioController.Instance, "_ASMusicBackground").volume);
 		Assert.Single(Engine.Roots, root => root.name == "GameGlobalController(Clone)");
+		// A scene holding the controllers loads again: the new global controller replaces the
+		// old one, and the first DataInGame keeps the session.
+		AudioController audio = AudioController.Instance;
+		DataInGame data = DataInGame.Instance;
+		Object.Instantiate(Find("UI Root").GetComponent<UI_Main>()._GameGlobalControllerPrefab);
+		GameObject sceneData = new GameObject("SceneData");
+		sceneData.AddComponent<DataInGame>();
+		Engine.Frame();
+		Assert.True(audio == null && sceneData == null);
+		Assert.Single(Engine.Roots, root => root.name == "GameGlobalController(Clone)");
+		Assert.Same(data, DataInGame.Instance);
 	}
 
 	[Fact]
@@ -141,6 +152,7 @@ public class MenuTests : GameTest
 		Do("tap UI Root/Btn_Next", "tap UI Root/Sprite_BuyCar/Btn_Buy");
 		Assert.True(Shown("UI Root/Panel_Confirm"));
 		Assert.Equal("COINS IS NOT ENOUGH", Text("UI Root/Panel_Confirm/Label"));
+		Assert.Equal("NO", Text("UI Root/Panel_Confirm/Btn_No/Label_No"));
 		Do("tap UI Root/Panel_Confirm/Btn_No", "wait 0.6");
 		Assert.False(Shown("UI Root/Panel_Confirm"));
 		Do("tap UI Root/Sprite_BuyCar/Btn_Buy", "tap UI Root/Panel_Confirm/Btn_Yes", "wait 0.6");
@@ -250,6 +262,12 @@ public class MenuTests : GameTest
 		float x = Find("SpriteBgList/dipingxian_1Sprite").transform.localPosition.x;
 		Do("wait 1");
 		Assert.NotEqual(x, Find("SpriteBgList/dipingxian_1Sprite").transform.localPosition.x);
+		for (int i = 0; i < 180; i++)
+			PlayerPrefs.SetInt("Level" + (i / 3 + 1) + "Target" + i % 3, 1);
+		Do("tap UI Root/ButtonBack", "wait 0.1", "tap UI Root/Btn_Level", "wait 0.1");
+		Assert.Equal(60, PlayerPrefs.GetInt("MaxLevel"));
+		Assert.True(Shown(levels + "60/LabelLevel"));
+		Assert.False(Shown(levels + "60/SpriteLevelList/SpriteSpecial"));
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -166,7 +167,10 @@ public class RaceTests : GameTest
 		Assert.Equal(EnemyData.Turn.Right, first._Data._TurnDirection);
 		Assert.Equal(10.5f, first.transform.position.x);
 		Assert.True(first.transform.position.z > Player.position.z + 100f);
+		GameObject signal = first.transform.Find("BrakeLight/LightL").gameObject;
+		RunUntil(() => signal.activeSelf, 1.1f);
 		RunUntil(() => first.transform.position.x == 3.5f, 20f);
+		Assert.False(signal.activeSelf);
 		Assert.All(Traffic, e => Assert.Contains(e.transform.position.x, new[] { -10.5f, -3.5f, 3.5f, 10.5f }));
 		RunUntil(() => first == null, 20f);
 		Assert.All(Traffic, e => Assert.True(e.transform.position.z > Player.position.z - 20f));
@@ -477,6 +481,10 @@ public class RaceTests : GameTest
 		Assert.NotEmpty(Traffic);
 		Assert.All(Traffic, e => Assert.Equal(e._Data._EPosX <= EnemyData.EPosX.Pos2, e.transform.forward.z < 0f));
 		Assert.Equal(11, Engine.Roots.Count(r => r.name == "Road4(Clone)"));
+		// Each model's chance is its interval's width: 4 in 100 for the first.
+		MethodInfo draw = typeof(LevelControllerEndless).GetMethod("GetRandomCarID", BindingFlags.Instance | BindingFlags.NonPublic);
+		object endless = UnityEngine.Object.FindObjectOfType(typeof(LevelControllerEndless));
+		Assert.InRange(Enumerable.Range(0, 1000).Count(_ => (EnemyData.CarID)draw.Invoke(endless, null) == EnemyData.CarID.Car1), 10, 100);
 		Player.position = new Vector3(0f, 0f, 8100f);
 		Do("wait 0.05");
 		Assert.Equal(21, Engine.Roots.Count(r => r.name == "Road4(Clone)"));
