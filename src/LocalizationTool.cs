@@ -108,11 +108,14 @@ public class LocalizationTool : MonoBehaviour
 	
 	/// <summary>
 	/// The last instance to wake becomes the shared one, so a LocalizationTool placed in a scene
-	/// replaces the cached reference when that scene loads. The earlier object is not destroyed by
-	/// this code.
+	/// replaces the cached reference when that scene loads, and the earlier object is destroyed.
 	/// </summary>
 	void Awake()
 	{
+		if (_Instance != null && _Instance != this)
+		{
+			Destroy (_Instance.gameObject);
+		}
 		_Instance = this;
 		// This keeps a scene-placed instance alive across scene loads. It acts on the whole
 		// GameObject, so any other components on that object persist too.

@@ -49,15 +49,17 @@ public class MenuTests : GameTest
 		Assert.False(Shown("UI Root/Sprite_Title/English"));
 		Assert.Equal(0f, Private<AudioSource>(AudioController.Instance, "_ASMusicBackground").volume);
 		Assert.Single(Engine.Roots, root => root.name == "GameGlobalController(Clone)");
-		// A scene holding the controllers loads again: the new global controller replaces the
-		// old one, and the first DataInGame keeps the session.
+		// A scene holding the controllers loads again: the new global controller and localisation
+		// tool replace the old ones, and the first DataInGame keeps the session.
 		AudioController audio = AudioController.Instance;
+		LocalizationTool tool = LocalizationTool.Instance;
 		DataInGame data = DataInGame.Instance;
 		Object.Instantiate(Find("UI Root").GetComponent<UI_Main>()._GameGlobalControllerPrefab);
+		new GameObject("SceneTool").AddComponent<LocalizationTool>();
 		GameObject sceneData = new GameObject("SceneData");
 		sceneData.AddComponent<DataInGame>();
 		Engine.Frame();
-		Assert.True(audio == null && sceneData == null);
+		Assert.True(audio == null && tool == null && sceneData == null);
 		Assert.Single(Engine.Roots, root => root.name == "GameGlobalController(Clone)");
 		Assert.Same(data, DataInGame.Instance);
 	}
