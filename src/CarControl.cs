@@ -55,7 +55,7 @@ public class CarControl : MonoBehaviour
 
 	private float rotationSnapTime = 0.1f;
 
-	public float a;
+	public float _SteerAngle;
 
 	private float _accelerationTime;
 
@@ -85,17 +85,17 @@ public class CarControl : MonoBehaviour
 
 	private void Awake()
 	{
-		_Transform = base.transform;
+		_Transform = transform;
 		_BrakeMark = Resources.Load("BrakeMark") as GameObject;
 		_Car = GetComponent<Rigidbody>();
-		_Body = base.transform.Find("Body");
-		_Shadow = base.transform.Find("CarShadow");
-		_Tire[0] = base.transform.Find("tireFrontLParent/tireFrontL");
-		_Tire[1] = base.transform.Find("tireFrontRParent/tireFrontR");
-		_Tire[2] = base.transform.Find("tireBackL");
-		_Tire[3] = base.transform.Find("tireBackR");
-		_TireParent[0] = base.transform.Find("tireFrontLParent");
-		_TireParent[1] = base.transform.Find("tireFrontRParent");
+		_Body = transform.Find("Body");
+		_Shadow = transform.Find("CarShadow");
+		_Tire[0] = transform.Find("tireFrontLParent/tireFrontL");
+		_Tire[1] = transform.Find("tireFrontRParent/tireFrontR");
+		_Tire[2] = transform.Find("tireBackL");
+		_Tire[3] = transform.Find("tireBackR");
+		_TireParent[0] = transform.Find("tireFrontLParent");
+		_TireParent[1] = transform.Find("tireFrontRParent");
 		_MinSpeed[0] = 20.8333f;
 		_MinSpeed[1] = 41.6667f;
 		_MinSpeed[2] = 62.5f;
@@ -105,24 +105,24 @@ public class CarControl : MonoBehaviour
 		_MinSpeed[6] = 145.8333f;
 		_MinSpeed[7] = 250f;
 		_CurGearLevel = 0;
-		int @int = PlayerPrefs.GetInt("SelectedCar");
+		int selectedCar = PlayerPrefs.GetInt("SelectedCar");
 		// Each upgrade level adds 5% to the stat; level 4 gives a factor of 1 + 0.05 * 4 = 1.2.
 		// Upgrade slot 1 both raises _Acc and divides _AccDecay.
-		_MaxSpeed = DataInGame.Instance._CarData[@int]._SpeedMax * (1f + 0.05f * (float)PlayerPrefs.GetInt("Car" + @int + "Upgrade" + 0));
-		_Acceleration1 = DataInGame.Instance._CarData[@int]._Acc * (1f + 0.05f * (float)PlayerPrefs.GetInt("Car" + @int + "Upgrade" + 1));
+		_MaxSpeed = DataInGame.Instance._CarData[selectedCar]._SpeedMax * (1f + 0.05f * PlayerPrefs.GetInt("Car" + selectedCar + "Upgrade" + 0));
+		_Acceleration1 = DataInGame.Instance._CarData[selectedCar]._Acc * (1f + 0.05f * PlayerPrefs.GetInt("Car" + selectedCar + "Upgrade" + 1));
 		// Dividing keeps the per-gear falloff smaller as the upgrade grows, so higher gears gain
 		// more from acceleration upgrades.
-		_AccDecay = DataInGame.Instance._CarData[@int]._AccDecay / (1f + 0.05f * (float)PlayerPrefs.GetInt("Car" + @int + "Upgrade" + 1));
-		_Deceleration = DataInGame.Instance._CarData[@int]._Dec * (1f + 0.05f * (float)PlayerPrefs.GetInt("Car" + @int + "Upgrade" + 3));
-		_SwitchTime = DataInGame.Instance._CarData[@int]._SwitchGearTime;
-		xSensitivity = DataInGame.Instance._CarData[@int]._XSensitivity * (1f + 0.05f * (float)PlayerPrefs.GetInt("Car" + @int + "Upgrade" + 2));
-		_EngineID = DataInGame.Instance._CarData[@int]._EngineID;
+		_AccDecay = DataInGame.Instance._CarData[selectedCar]._AccDecay / (1f + 0.05f * PlayerPrefs.GetInt("Car" + selectedCar + "Upgrade" + 1));
+		_Deceleration = DataInGame.Instance._CarData[selectedCar]._Dec * (1f + 0.05f * PlayerPrefs.GetInt("Car" + selectedCar + "Upgrade" + 3));
+		_SwitchTime = DataInGame.Instance._CarData[selectedCar]._SwitchGearTime;
+		xSensitivity = DataInGame.Instance._CarData[selectedCar]._XSensitivity * (1f + 0.05f * PlayerPrefs.GetInt("Car" + selectedCar + "Upgrade" + 2));
+		_EngineID = DataInGame.Instance._CarData[selectedCar]._EngineID;
 	}
 
 	private void Start()
 	{
-		int @int = PlayerPrefs.GetInt("SelectedCar");
-		base.transform.Find("Body").GetComponent<Renderer>().sharedMaterials[DataInGame.Instance._CarData[@int]._MaterialID].color = DataInGame.Instance._CarData[@int]._Color[PlayerPrefs.GetInt("ColorSelected" + @int)];
+		int selectedCar = PlayerPrefs.GetInt("SelectedCar");
+		transform.Find("Body").GetComponent<Renderer>().sharedMaterials[DataInGame.Instance._CarData[selectedCar]._MaterialID].color = DataInGame.Instance._CarData[selectedCar]._Color[PlayerPrefs.GetInt("ColorSelected" + selectedCar)];
 	}
 
 	private void FixedUpdate()
@@ -151,7 +151,7 @@ public class CarControl : MonoBehaviour
 		}
 		if (_IsControllable)
 		{
-			if (DataInGame.Instance._AccOrBrake == -1)
+			if (DataInGame.Instance._AccOrBrake == (int)BRAKE_OR_ACC.BRAKE)
 			{
 				_SwitchGearAngleX = 0f;
 				_CarVelocity -= _Deceleration * Time.fixedDeltaTime;
@@ -162,7 +162,7 @@ public class CarControl : MonoBehaviour
 				{
 					_CurGearLevel--;
 				}
-				_BrakeLight.gameObject.SetActive(value: true);
+				_BrakeLight.gameObject.SetActive(true);
 				Object.Instantiate(_BrakeMark, new Vector3(_Transform.localPosition.x + 1.55f, 0.1f, _Transform.localPosition.z), _Transform.rotation);
 				Object.Instantiate(_BrakeMark, new Vector3(_Transform.localPosition.x - 1.55f, 0.1f, _Transform.localPosition.z), _Transform.rotation);
 				if (_IsBrakeSFXPlayable)
@@ -171,7 +171,7 @@ public class CarControl : MonoBehaviour
 					AudioController.Instance.playSFXBrake();
 				}
 			}
-			else if (DataInGame.Instance._AccOrBrake == 1)
+			else if (DataInGame.Instance._AccOrBrake == (int)BRAKE_OR_ACC.ACC)
 			{
 				if (_CurGearLevel < 7)
 				{
@@ -217,7 +217,7 @@ public class CarControl : MonoBehaviour
 						_IsBrakeSFXPlayable = true;
 					}
 				}
-				_BrakeLight.gameObject.SetActive(value: false);
+				_BrakeLight.gameObject.SetActive(false);
 			}
 			else
 			{
@@ -232,7 +232,7 @@ public class CarControl : MonoBehaviour
 					// automatically.
 					if (PlayerPrefs.GetInt("AccMode") == 1 && Mathf.Abs(_CarVelocity - _MinSpeed[0]) < Mathf.Epsilon)
 					{
-						DataInGame.Instance._AccOrBrake = 1;
+						DataInGame.Instance._AccOrBrake = (int)BRAKE_OR_ACC.ACC;
 					}
 				}
 				else
@@ -244,7 +244,7 @@ public class CarControl : MonoBehaviour
 						_CurGearLevel--;
 					}
 				}
-				_BrakeLight.gameObject.SetActive(value: false);
+				_BrakeLight.gameObject.SetActive(false);
 			}
 			RaycastHit hitInfo;
 			if (Physics.Raycast(_Transform.position - new Vector3(_Body.GetComponent<BoxCollider>().size.x * 0.5f, 0f, 0f), Vector3.left, out hitInfo, 2.3f, 2048) || Physics.Raycast(_Transform.position + new Vector3(_Body.GetComponent<BoxCollider>().size.x * 0.5f, 0f, 0f), Vector3.right, out hitInfo, 2.3f, 2048))
@@ -279,8 +279,8 @@ public class CarControl : MonoBehaviour
 			case 0:
 				// Tilt is doubled and scaled to degrees, so a tilt of 0.5 already reaches the 15
 				// degree limit; skid marks appear only at full lock.
-				a = Mathf.Clamp(Input.acceleration.x * 15f * 2f, -15f, 15f);
-				if (Mathf.Abs(Mathf.Abs(a) - 15f) < Mathf.Epsilon)
+				_SteerAngle = Mathf.Clamp(Input.acceleration.x * 15f * 2f, -15f, 15f);
+				if (Mathf.Abs(Mathf.Abs(_SteerAngle) - 15f) < Mathf.Epsilon)
 				{
 					Object.Instantiate(_BrakeMark, new Vector3(_Transform.localPosition.x + 1.55f, 0.1f, _Transform.localPosition.z), _Transform.rotation);
 					Object.Instantiate(_BrakeMark, new Vector3(_Transform.localPosition.x - 1.55f, 0.1f, _Transform.localPosition.z), _Transform.rotation);
@@ -298,8 +298,8 @@ public class CarControl : MonoBehaviour
 			case 1:
 				// Button steering gives exactly ±7.5 degrees, so the skid check compares against
 				// 7.5 instead of 15.
-				a = Mathf.Clamp((float)DataInGame.Instance._LeftOrRight * 0.5f * 15f, -15f, 15f);
-				if (Mathf.Abs(Mathf.Abs(a) - 7.5f) < Mathf.Epsilon)
+				_SteerAngle = Mathf.Clamp(DataInGame.Instance._LeftOrRight * 0.5f * 15f, -15f, 15f);
+				if (Mathf.Abs(Mathf.Abs(_SteerAngle) - 7.5f) < Mathf.Epsilon)
 				{
 					Object.Instantiate(_BrakeMark, new Vector3(_Transform.localPosition.x + 1.55f, 0.1f, _Transform.localPosition.z), _Transform.rotation);
 					Object.Instantiate(_BrakeMark, new Vector3(_Transform.localPosition.x - 1.55f, 0.1f, _Transform.localPosition.z), _Transform.rotation);
@@ -319,7 +319,7 @@ public class CarControl : MonoBehaviour
 				{
 					for (int j = 0; j < Input.touchCount; j++)
 					{
-						if (Input.GetTouch(j).position.x < (float)(Screen.width / 2))
+						if (Input.GetTouch(j).position.x < Screen.width / 2)
 						{
 							if (Input.GetTouch(j).phase == TouchPhase.Began)
 							{
@@ -330,12 +330,12 @@ public class CarControl : MonoBehaviour
 								// Only touches on the left half of the screen steer; the angle is
 								// the drag distance from where the touch began, 0.03 degrees per
 								// pixel.
-								a = (Input.GetTouch(j).position.x - _StartPosX) * 0.03f;
+								_SteerAngle = (Input.GetTouch(j).position.x - _StartPosX) * 0.03f;
 							}
 						}
 					}
-					a = Mathf.Clamp(a, -15f, 15f);
-					if (Mathf.Abs(Mathf.Abs(a) - 15f) < Mathf.Epsilon)
+					_SteerAngle = Mathf.Clamp(_SteerAngle, -15f, 15f);
+					if (Mathf.Abs(Mathf.Abs(_SteerAngle) - 15f) < Mathf.Epsilon)
 					{
 						Object.Instantiate(_BrakeMark, new Vector3(_Transform.localPosition.x + 1.55f, 0.1f, _Transform.localPosition.z), _Transform.rotation);
 						Object.Instantiate(_BrakeMark, new Vector3(_Transform.localPosition.x - 1.55f, 0.1f, _Transform.localPosition.z), _Transform.rotation);
@@ -352,52 +352,50 @@ public class CarControl : MonoBehaviour
 				}
 				else
 				{
-					a = 0f;
+					_SteerAngle = 0f;
 				}
 				break;
 			}
 		}
 		// At a side limit, steering further outward is cancelled and the heading snapped straight.
-		if (_LeftLimit && a <= 0f)
+		if (_LeftLimit && _SteerAngle <= 0f)
 		{
-			a = 0f;
+			_SteerAngle = 0f;
 			_Car.transform.eulerAngles = new Vector3(0f, 0f, 0f);
 		}
-		if (_RightLimit && a >= 0f)
+		if (_RightLimit && _SteerAngle >= 0f)
 		{
-			a = 0f;
+			_SteerAngle = 0f;
 			_Car.transform.eulerAngles = new Vector3(0f, 0f, 0f);
 		}
-		float num = a;
-		float num2 = _Car.transform.eulerAngles.y;
-		num2 = Mathf.SmoothDampAngle(num2, num, ref yVelocity, rotationSnapTime);
-		_Car.transform.rotation = Quaternion.Euler(Vector3.up * num2);
-		float num3;
+		float yaw = _Car.transform.eulerAngles.y;
+		yaw = Mathf.SmoothDampAngle(yaw, _SteerAngle, ref yVelocity, rotationSnapTime);
+		_Car.transform.rotation = Quaternion.Euler(Vector3.up * yaw);
+		float signedYaw;
 		// eulerAngles.y is in 0..360; this maps it to -180..180 so the body roll below has the
 		// right sign.
-		if (num2 > 180f)
+		if (yaw > 180f)
 		{
-			num3 = num2 - 360f;
+			signedYaw = yaw - 360f;
 		}
 		else
 		{
-			num3 = num2;
+			signedYaw = yaw;
 		}
-		float num4 = _SwitchGearAngleX;
-		float num5 = _Body.transform.localEulerAngles.x;
-		num5 = Mathf.SmoothDampAngle(num5, num4, ref xVelocity, rotationSnapTimeX);
-		_Body.transform.localRotation = Quaternion.Euler(new Vector3(num5, 0f, num3 * 0.4f));
+		float pitch = _Body.transform.localEulerAngles.x;
+		pitch = Mathf.SmoothDampAngle(pitch, _SwitchGearAngleX, ref xVelocity, rotationSnapTimeX);
+		_Body.transform.localRotation = Quaternion.Euler(new Vector3(pitch, 0f, signedYaw * 0.4f));
 		for (int k = 0; k < 4; k++)
 		{
 			// 11.309733 is the distance per wheel turn, so this gives turns per second, converted
 			// to degrees for one physics step.
-			float num6 = _CarVelocity / 11.309733f;
-			float degrees = num6 * 360f * Time.fixedDeltaTime;
+			float tireTurnsPerSecond = _CarVelocity / 11.309733f;
+			float degrees = tireTurnsPerSecond * 360f * Time.fixedDeltaTime;
 			_Tire[k].Rotate(degrees, 0f, 0f, Space.Self);
 			if (k < 2)
 			{
 				// Front wheels visibly turn three times the car's yaw.
-				_TireParent[k].rotation = Quaternion.Euler(Vector3.up * num2 * 3f);
+				_TireParent[k].rotation = Quaternion.Euler(Vector3.up * yaw * 3f);
 			}
 		}
 		if (!_Car.isKinematic)
@@ -408,14 +406,14 @@ public class CarControl : MonoBehaviour
 		{
 			// Sideways movement per step is tan(heading) * xSensitivity * speed, so the same tilt
 			// moves the car faster at higher speed.
-			_Car.transform.Translate(Vector3.right * Mathf.Tan(num2 * ((float)Mathf.PI / 180f)) * xSensitivity * _CarVelocity, Space.World);
+			_Car.transform.Translate(Vector3.right * Mathf.Tan(yaw * (Mathf.PI / 180f)) * xSensitivity * _CarVelocity, Space.World);
 		}
 		if (_Car.transform.position.x > -11f && _Car.transform.position.x < 11f)
 		{
 			_WillShakeOnHitBanner = true;
 		}
 		// Engine pitch rises 0.15 per gear plus up to 0.3 across a gear's 20.8333 speed band.
-		AudioController.Instance.setPitchSFXEngine(_EngineID, 1f + (float)_CurGearLevel * 0.15f + 0.3f * ((_CarVelocity - _MinSpeed[_CurGearLevel]) / 20.8333f));
+		AudioController.Instance.setPitchSFXEngine(_EngineID, 1f + _CurGearLevel * 0.15f + 0.3f * ((_CarVelocity - _MinSpeed[_CurGearLevel]) / 20.8333f));
 	}
 
 	private IEnumerator SwitchGearDone()
@@ -460,7 +458,7 @@ public class CarControl : MonoBehaviour
 	public void GameOverFunc()
 	{
 		_IsControllable = false;
-		a = 0f;
+		_SteerAngle = 0f;
 		_Body.GetComponent<BoxCollider>().enabled = false;
 		AudioController.Instance.stopSFXEngine(_EngineID);
 	}

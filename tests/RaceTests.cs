@@ -132,10 +132,10 @@ public class RaceTests : GameTest
 		Assert.True(Player.position.x < x - 0.3f);
 		x = Player.position.x;
 		Do("tap " + Hud + "SpriteReady/ButtonSteer", "touch 300", "wait 0.1", "touch 500", "wait 0.5");
-		Assert.Equal(6f, Car.a, 3);
+		Assert.Equal(6f, Car._SteerAngle, 3);
 		Assert.True(Player.position.x > x + 0.3f);
 		Do("untouch", "wait 0.1");
-		Assert.Equal(0f, Car.a);
+		Assert.Equal(0f, Car._SteerAngle);
 	}
 
 	[Fact]
@@ -151,7 +151,7 @@ public class RaceTests : GameTest
 		float x = Player.position.x;
 		Do("wait 0.5");
 		Assert.Equal(x, Player.position.x, 3);
-		Assert.Equal(0f, Car.a);
+		Assert.Equal(0f, Car._SteerAngle);
 		Do("tilt -0.5", "wait 1");
 		Assert.False(Car._RightLimit);
 		Assert.True(Player.position.x < x);
