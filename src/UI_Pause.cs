@@ -77,8 +77,7 @@ public class UI_Pause : MonoBehaviour
 				_SliderMedal[t].value = Mathf.Clamp(GameScene._Instance._TargetData._HighSpeed[0] / _TargetData[t]._TargetValue,0.0f,1.0f);
 				_SliderMedal[t].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.HIGHSPEED);
 				_SliderMedal[t].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[t]._TargetValue + " SEC";
-				float num1 = (float)GameScene._Instance._TargetData._HighSpeed[0];
-				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC"	,num1);
+				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC"	, GameScene._Instance._TargetData._HighSpeed[0]);
 				
 				break;
 			
@@ -86,50 +85,44 @@ public class UI_Pause : MonoBehaviour
 				_SliderMedal[t].value = Mathf.Clamp(GameScene._Instance._TargetData._HighSpeedBestCombo[0] / _TargetData[t]._TargetValue,0.0f,1.0f);
 				_SliderMedal[t].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.HIGHSPEEDCOMBO);
 				_SliderMedal[t].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[t]._TargetValue + " SEC";
-				float num2 = (float)GameScene._Instance._TargetData._HighSpeedBestCombo[0];
-				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC"	,num2);
+				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC"	, GameScene._Instance._TargetData._HighSpeedBestCombo[0]);
 				break;
 				
 			case TargetData.Target.HSNoNP100:
 				_SliderMedal[t].value = Mathf.Clamp(GameScene._Instance._TargetData._HighSpeedBestNNP[0] / _TargetData[t]._TargetValue,0.0f,1.0f);
 				_SliderMedal[t].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.SPEEDNOPASS);
 				_SliderMedal[t].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[t]._TargetValue + " SEC";
-				float num3 = (float)GameScene._Instance._TargetData._HighSpeedBestNNP[0];
-				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC"	,num3);
+				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC"	, GameScene._Instance._TargetData._HighSpeedBestNNP[0]);
 				break;
 				
 			case TargetData.Target.NearPass:
 				// The count is divided as a float, so 7 passes against a target of 10 gives 0.7
 				// rather than an integer 0.
-				_SliderMedal[t].value = Mathf.Clamp(GameScene._Instance._TargetData._NearPassCount / (float)_TargetData[t]._TargetValue,0.0f,1.0f);
+				_SliderMedal[t].value = Mathf.Clamp(GameScene._Instance._TargetData._NearPassCount / _TargetData[t]._TargetValue,0.0f,1.0f);
 				_SliderMedal[t].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.NEARPASS);
 				_SliderMedal[t].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[t]._TargetValue + " TIMES";
-				float num4 = (float)GameScene._Instance._TargetData._NearPassCount;
-				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0} TIMES" ,num4);
+				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0} TIMES" , GameScene._Instance._TargetData._NearPassCount);
 				break;
 				
 			case TargetData.Target.NPCombo:
-				_SliderMedal[t].value = Mathf.Clamp(GameScene._Instance._TargetData._NearPassBestCombo / (float)_TargetData[t]._TargetValue,0.0f,1.0f);
+				_SliderMedal[t].value = Mathf.Clamp(GameScene._Instance._TargetData._NearPassBestCombo / _TargetData[t]._TargetValue,0.0f,1.0f);
 				_SliderMedal[t].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.NEARPASSCOMBO);
 				_SliderMedal[t].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[t]._TargetValue + " TIMES";
-				float num5 = (float)GameScene._Instance._TargetData._NearPassBestCombo;
-				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0} TIMES"	,num5);
+				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0} TIMES"	, GameScene._Instance._TargetData._NearPassBestCombo);
 				break;
 			
 			case TargetData.Target.ReverseDrive:
 				_SliderMedal[t].value = Mathf.Clamp(GameScene._Instance._TargetData._ReverseDrive / _TargetData[t]._TargetValue,0.0f,1.0f);
 				_SliderMedal[t].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.REVERSEDRIVE);
 				_SliderMedal[t].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[t]._TargetValue + " SEC";
-				float num6 = (float)GameScene._Instance._TargetData._ReverseDrive;
-				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC"	,num6);
+				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC"	, GameScene._Instance._TargetData._ReverseDrive);
 				break;
 				
 			case TargetData.Target.RDContinuous:
 				_SliderMedal[t].value = Mathf.Clamp(GameScene._Instance._TargetData._ReverseDriveBestCombo / _TargetData[t]._TargetValue,0.0f,1.0f);
 				_SliderMedal[t].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.REVERSEDRIVECOMBO);
 				_SliderMedal[t].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[t]._TargetValue + " SEC";
-				float num7 = (float)GameScene._Instance._TargetData._ReverseDriveBestCombo;
-				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC"	,num7);
+				_SliderMedal[t].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC"	, GameScene._Instance._TargetData._ReverseDriveBestCombo);
 				break;
 			}	
 			
@@ -155,18 +148,17 @@ public class UI_Pause : MonoBehaviour
 	{
 		float playerPosition = GameScene._Instance._Player.position.z;
 		// Distance shown is z position divided by 3000, so z = 4500 shows as 1.50 KM.
-		float playerPosKM = (float)playerPosition/3000.0f;
+		float playerPosKM = playerPosition/3000.0f;
 	
 		_LabelDistance.text = string.Format("{0:0.00} KM" ,playerPosKM);
 		
-		float hs = (float)GameScene._Instance._TargetData._HighSpeed[0];
+		float hs = GameScene._Instance._TargetData._HighSpeed[0];
 		_LabelAchSpeed.text = string.Format("{0:0.0} SEC"	,hs);
 		
-		float rd = (float)GameScene._Instance._TargetData._ReverseDrive;
+		float rd = GameScene._Instance._TargetData._ReverseDrive;
 		_LabelAchReverse.text = string.Format("{0:0.0} SEC"	,rd); 
 		
-		// Cast to int so the "x" label shows a whole count.
-		int np = (int)GameScene._Instance._TargetData._NearPassCount;
+		int np = GameScene._Instance._TargetData._NearPassCount;
 		_LabelNearPass.text = string.Format("x {0:0}" ,np);
 		
 		_LabelScore.text = "" + DataInGame.Instance._Score;

@@ -57,17 +57,17 @@ public class UI_PauseEndless : MonoBehaviour
 	void RefreshLabel()
 	{
 		float playerPosition = GameScene._Instance._Player.position.z;
-		float playerPosKM = (float)playerPosition/3000.0f;
+		float playerPosKM = playerPosition/3000.0f;
 	
 		_LabelDistance.text = string.Format("{0:0.00} KM" ,playerPosKM);
 		
-		float hs = (float)GameScene._Instance._TargetData._HighSpeed[0];
+		float hs = GameScene._Instance._TargetData._HighSpeed[0];
 		_LabelAchSpeed.text = string.Format("{0:0.0} SEC"	,hs);
 		
-		float rd = (float)GameScene._Instance._TargetData._ReverseDrive;
+		float rd = GameScene._Instance._TargetData._ReverseDrive;
 		_LabelAchReverse.text = string.Format("{0:0.0} SEC"	,rd); 
 		
-		int np = (int)GameScene._Instance._TargetData._NearPassCount;
+		int np = GameScene._Instance._TargetData._NearPassCount;
 		_LabelNearPass.text = string.Format("x {0:0}" ,np);
 		
 		_LabelScore.text = "" + DataInGame.Instance._Score;

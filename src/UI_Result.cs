@@ -66,56 +66,49 @@ public class UI_Result : MonoBehaviour {
 													(_TargetData[j]._TargetValue),0,1);
 				_SliderMedal[j].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.HIGHSPEED);
 				_SliderMedal[j].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[j]._TargetValue + " SEC";
-				float time = GameScene._Instance._TargetData._HighSpeed[0];
-				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC",time);
+				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC", GameScene._Instance._TargetData._HighSpeed[0]);
 				break;
 			case TargetData.Target.HSContinuous100:
 				_SliderMedal[j].value = Mathf.Clamp((GameScene._Instance._TargetData._HighSpeedBestCombo[0])/
 													(_TargetData[j]._TargetValue),0,1);
 				_SliderMedal[j].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.HIGHSPEEDCOMBO);
 				_SliderMedal[j].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[j]._TargetValue + " SEC";
-				float time1 = GameScene._Instance._TargetData._HighSpeedBestCombo[0];
-				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC",time1);
+				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC", GameScene._Instance._TargetData._HighSpeedBestCombo[0]);
 				break;
 			case TargetData.Target.HSNoNP100:
 				_SliderMedal[j].value = Mathf.Clamp((GameScene._Instance._TargetData._HighSpeedBestNNP[0])/
 													(_TargetData[j]._TargetValue),0,1);
 				_SliderMedal[j].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.SPEEDNOPASS);
 				_SliderMedal[j].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[j]._TargetValue + " SEC";
-				float time2 = GameScene._Instance._TargetData._HighSpeedBestNNP[0];
-				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC",time2);
+				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC", GameScene._Instance._TargetData._HighSpeedBestNNP[0]);
 				break;
 			case TargetData.Target.NearPass:
 				_SliderMedal[j].value = Mathf.Clamp((GameScene._Instance._TargetData._NearPassCount)/
 													(_TargetData[j]._TargetValue),0,1);
 				_SliderMedal[j].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.NEARPASS);
 				_SliderMedal[j].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[j]._TargetValue + " TIMES";
-				float time3 = GameScene._Instance._TargetData._NearPassCount;
-				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0} TIMES",time3);
+				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0} TIMES", GameScene._Instance._TargetData._NearPassCount);
 				break;
 			case TargetData.Target.NPCombo:
 				_SliderMedal[j].value = Mathf.Clamp((GameScene._Instance._TargetData._NearPassBestCombo)/
 													(_TargetData[j]._TargetValue),0,1);
 				_SliderMedal[j].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.NEARPASSCOMBO);
 				_SliderMedal[j].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[j]._TargetValue + " TIMES";
-				float time4 = GameScene._Instance._TargetData._NearPassBestCombo;
-				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0} TIMES",time4);
+				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0} TIMES", GameScene._Instance._TargetData._NearPassBestCombo);
 				break;
 			case TargetData.Target.ReverseDrive:
 				_SliderMedal[j].value = Mathf.Clamp((GameScene._Instance._TargetData._ReverseDrive)/
 													(_TargetData[j]._TargetValue),0,1);
 				_SliderMedal[j].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.REVERSEDRIVE);
 				_SliderMedal[j].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[j]._TargetValue + " SEC";
-				float time5 = GameScene._Instance._TargetData._ReverseDrive;
-				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC",time5);
+				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC", GameScene._Instance._TargetData._ReverseDrive);
 				break;
 			case TargetData.Target.RDContinuous:
 				_SliderMedal[j].value = Mathf.Clamp((GameScene._Instance._TargetData._ReverseDriveBestCombo)/
 													(_TargetData[j]._TargetValue),0,1);
 				_SliderMedal[j].transform.parent.Find("LabelName").GetComponent<UILabel>().text = LocalizationTool.Instance.SetText(LocalizationTool.LabelID.REVERSEDRIVECOMBO);
 				_SliderMedal[j].transform.parent.Find("LabelTarget").GetComponent<UILabel>().text = "" + _TargetData[j]._TargetValue + " SEC";
-				float time6 = GameScene._Instance._TargetData._ReverseDriveBestCombo;
-				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC",time6);
+				_SliderMedal[j].transform.parent.Find("LabelNum").GetComponent<UILabel>().text = string.Format("{0:0.0} SEC", GameScene._Instance._TargetData._ReverseDriveBestCombo);
 				break;
 			// Unknown target kinds leave the slider and labels as they were. The done mark still
 			// follows the slider's current value.

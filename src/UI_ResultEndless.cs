@@ -81,7 +81,7 @@ public class UI_ResultEndless : MonoBehaviour
         _ScoreGold = DataInGame.Instance._Score / 100;
         // A distance of 4500 becomes 1.50 km and then 150 coins. The label and the coins use the
         // same km value, so they always agree.
-        _DistanceGold = Mathf.RoundToInt(distanceInKm * 100); ;
+        _DistanceGold = Mathf.RoundToInt(distanceInKm * 100);
         _NearPassGold = nearPass * 20;
         _SpeedGold = Mathf.RoundToInt(speed * 5);
         _ReverseGold = Mathf.RoundToInt(time * 5);
