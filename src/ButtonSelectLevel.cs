@@ -26,7 +26,7 @@ public class ButtonSelectLevel : MonoBehaviour {
 		PlayerPrefs.SetInt("CurLevel",curLevelID);
 		// Mode 0 is the level mode; the crash handler reports a level failure for it rather than a
 		// finish.
-		DataInGame.Instance._GameMode = 0;
+		DataInGame.Instance._GameMode = GAMEMODE.NORMAL;
 		
 		Transform panelLevelInfo = GameObject.Find ("UI Root").transform.Find("PanelLevelInfo");
 		panelLevelInfo.gameObject.SetActive (true);

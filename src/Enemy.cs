@@ -59,7 +59,7 @@ public class Enemy : MonoBehaviour
 
 		// In mode 2 or a reversed level the car never changes lane, so the turn light coroutine
 		// never sees a direction to flash.
-		if ( DataInGame.Instance._GameMode == 2 || (DataInGame.Instance._GameMode == 0 && GameScene._Instance._LevelController.GetComponent<LevelController>()._Reverse ) ){
+		if ( DataInGame.Instance._GameMode == 2 || (DataInGame.Instance._GameMode == GAMEMODE.NORMAL && GameScene._Instance._LevelController.GetComponent<LevelController>()._Reverse ) ){
 			_Data._TurnDirection = EnemyData.Turn.None;
 		}
 		// Speed grows 0.5 * base per speed step; step 0 gives 8.3333 * 4 = 33.3, step 2 gives
@@ -170,7 +170,7 @@ public class Enemy : MonoBehaviour
 	{
 		switch (_Data._TurnDirection) {
 		case EnemyData.Turn.Left:
-			if( (int) _Data._EPosX == 0){
+			if( _Data._EPosX == EnemyData.EPosX.Pos1){
 				_DirectionX = 1;
 				_DestinationX +=7.0f;
 			}else {
@@ -200,7 +200,7 @@ public class Enemy : MonoBehaviour
 		while (!_IsTurnOver) {
 			switch (_Data._TurnDirection) {
 			case EnemyData.Turn.Left:
-				if( (int) _Data._EPosX == 0){
+				if( _Data._EPosX == EnemyData.EPosX.Pos1){
 					_DirectionX = 1;
 					if(onOrOff){
 						_BackLight[1].gameObject.SetActive (true);

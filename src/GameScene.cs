@@ -41,7 +41,7 @@ public class GameScene : MonoBehaviour {
 
 		_UIHUD = GameObject.Find ("UI Root").transform.Find("PanelHUD").GetComponent<UI_HUD>();
 
-		if (DataInGame.Instance._GameMode == 0) {
+		if (DataInGame.Instance._GameMode == GAMEMODE.NORMAL) {
 						// Level mode loads LevelController with the stored level number; the
 						// finish line position uses that number minus one, so levels count from 1.
 						GameObject levelPrefab = Resources.Load ("Levels/LevelController" + PlayerPrefs.GetInt ("CurLevel")) as GameObject;
@@ -79,7 +79,7 @@ public class GameScene : MonoBehaviour {
 		if (!_Instance.GetComponent<CameraControl> ()._stop) {
 			// Negative x is the wrong-way side; in mode 2 or a reversed level it scores double.
 			if (_Player.position.x < 0.0f) {
-				if(DataInGame.Instance._GameMode == 2 || (DataInGame.Instance._GameMode == 0 && _LevelController.GetComponent<LevelController>()._Reverse )){
+				if(DataInGame.Instance._GameMode == 2 || (DataInGame.Instance._GameMode == GAMEMODE.NORMAL && _LevelController.GetComponent<LevelController>()._Reverse )){
 					// Gear level 4 scores round(4 * 1.02) = 4 per step here, and round(2.04) = 2
 					// on the normal side.
 					DataInGame.Instance._Score += Mathf.RoundToInt (_Player.GetComponent<CarControl> ()._CurGearLevel * 0.51f * 2.0f);// accurate : .5099
@@ -154,7 +154,7 @@ public class GameScene : MonoBehaviour {
 		// Wrong-way time counts only when moving forward and only in reverse modes; outside the
 		// wrong-way side the current combo always resets.
 		if (_Player.position.x < 0.0f && _Player.GetComponent<CarControl> ()._CarVelocity > 0.0f) {
-			if(DataInGame.Instance._GameMode == 2 || (DataInGame.Instance._GameMode == 0 && _LevelController.GetComponent<LevelController>()._Reverse )){
+			if(DataInGame.Instance._GameMode == 2 || (DataInGame.Instance._GameMode == GAMEMODE.NORMAL && _LevelController.GetComponent<LevelController>()._Reverse )){
 				_TargetData._ReverseDrive += Time.fixedDeltaTime;
 				_TargetData._ReverseDriveCurCombo += Time.fixedDeltaTime;
 				_UIHUD.ShowAchReverse();
@@ -271,7 +271,7 @@ public class GameScene : MonoBehaviour {
 			PlayerPrefs.SetInt("ADEnabled", 0);
 			AndroidSDK.Instance.closeBanner();
 			Umeng.GA.Pay (1.99, Umeng.GA.PaySource.Source20, "RemoveADS", 1, 0);
-			if(DataInGame.Instance._GameMode == 0){
+			if(DataInGame.Instance._GameMode == GAMEMODE.NORMAL){
 			uiRootTransform.Find("Panel_Result").GetComponent<UI_Result>().DisableButtonRemoveAds();
 			}else{
 				uiRootTransform.Find("Panel_ResultEndless").GetComponent<UI_ResultEndless>().DisableButtonRemoveAds();
@@ -280,7 +280,7 @@ public class GameScene : MonoBehaviour {
 		case "DoubleCoins":
 			PlayerPrefs.SetInt("DoubleCoins", 1);
 			Umeng.GA.Pay (6.99, Umeng.GA.PaySource.Source20, "DoubleCoins", 1, 0);
-			if(DataInGame.Instance._GameMode == 0){
+			if(DataInGame.Instance._GameMode == GAMEMODE.NORMAL){
 				uiRootTransform.Find("Panel_Result").GetComponent<UI_Result>().DisableButtonDouble();
 				uiRootTransform.Find("Panel_Result").GetComponent<UI_Result>().DoubleCoinsOnce();
 			}else{

@@ -108,7 +108,7 @@ public class LevelControllerEndless : MonoBehaviour {
             // 1辆 2辆 3辆 4辆  单词NPC的出现概率
             int _Num = 0; //Hard模式下 容易多一些
             int tmpDifNum = Random.Range(0, 100);
-            if(DataInGame.Instance._GameMode == 2 || (DataInGame.Instance._GameMode == 0 && GameScene._Instance._LevelController.GetComponent<LevelController>()._Reverse) )//Hard模式下 容易多一些
+            if(DataInGame.Instance._GameMode == 2 || (DataInGame.Instance._GameMode == GAMEMODE.NORMAL && GameScene._Instance._LevelController.GetComponent<LevelController>()._Reverse) )//Hard模式下 容易多一些
              {
                  // The hard chances are 5/60/25/10% for 1/2/3/4 cars, and the normal chances are
                  // 5/20/70/5%.
@@ -147,7 +147,7 @@ public class LevelControllerEndless : MonoBehaviour {
                 if (DataInGame.Instance._GameMode == 2)
                 {
                     // In mode 2 the two lanes Pos1 and Pos2 always carry oncoming traffic.
-                    if ((int)_singleEnemyData._EPosX == 0 || _singleEnemyData._EPosX == EnemyData.EPosX.Pos2)
+                    if (_singleEnemyData._EPosX == EnemyData.EPosX.Pos1 || _singleEnemyData._EPosX == EnemyData.EPosX.Pos2)
                     {
                         _singleEnemyData._Direction = EnemyData.Direction.Reverse;
                     }

@@ -205,7 +205,7 @@ public class UI_Pause : MonoBehaviour
 		// In mode 1 the accelerate/brake state is reset so the next run does not start holding the
 		// input from this one.
 		if(PlayerPrefs.GetInt("AccMode") == 1)
-			DataInGame.Instance._AccOrBrake = 0;
+			DataInGame.Instance._AccOrBrake = (int)BRAKE_OR_ACC.DONE;
 		Application.LoadLevel("UIMain");
 	}
 	
@@ -216,7 +216,7 @@ public class UI_Pause : MonoBehaviour
 		Time.timeScale = 1;
 		DataInGame.Instance._Score = 0;
 		if(PlayerPrefs.GetInt("AccMode") == 1)
-			DataInGame.Instance._AccOrBrake = 0;
+			DataInGame.Instance._AccOrBrake = (int)BRAKE_OR_ACC.DONE;
 		
 		// Restart goes through the loading scene, which reads this name to know which scene to
 		// open next.
@@ -231,7 +231,7 @@ public class UI_Pause : MonoBehaviour
 		Time.timeScale = 1;
 		DataInGame.Instance._Score = 0;
 		if(PlayerPrefs.GetInt("AccMode") == 1)
-			DataInGame.Instance._AccOrBrake = 0;
+			DataInGame.Instance._AccOrBrake = (int)BRAKE_OR_ACC.DONE;
 		
 		Application.LoadLevel("UISelect");
 	}

@@ -108,7 +108,7 @@ public class UI_PauseEndless : MonoBehaviour
 		Time.timeScale = 1;
 		DataInGame.Instance._Score = 0;
 		if(PlayerPrefs.GetInt("AccMode") == 1)
-			DataInGame.Instance._AccOrBrake = 0;
+			DataInGame.Instance._AccOrBrake = (int)BRAKE_OR_ACC.DONE;
 		
 		Application.LoadLevel("UISelect");
 	}
@@ -120,7 +120,7 @@ public class UI_PauseEndless : MonoBehaviour
 		Time.timeScale = 1;
 		DataInGame.Instance._Score = 0;
 		if(PlayerPrefs.GetInt("AccMode") == 1)
-			DataInGame.Instance._AccOrBrake = 0;
+			DataInGame.Instance._AccOrBrake = (int)BRAKE_OR_ACC.DONE;
 		
 		Application.LoadLevel("UIMain");
 	}
@@ -132,7 +132,7 @@ public class UI_PauseEndless : MonoBehaviour
 		Time.timeScale = 1;
 		DataInGame.Instance._Score = 0;
 		if(PlayerPrefs.GetInt("AccMode") == 1)
-			DataInGame.Instance._AccOrBrake = 0;
+			DataInGame.Instance._AccOrBrake = (int)BRAKE_OR_ACC.DONE;
 		
 		// Restart routes through the loading scene, which opens the scene named here.
 		DataInGame.Instance._LoadSceneName = "GameScene";
