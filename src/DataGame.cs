@@ -16,12 +16,12 @@ public class DataGame : MonoBehaviour
 			// exists.
 			if (_Instance == null)
 			{
-				_Instance = UnityEngine.Object.FindObjectOfType(typeof(DataGame)) as DataGame;
+				_Instance = FindObjectOfType(typeof(DataGame)) as DataGame;
 				if (_Instance == null)
 				{
-					GameObject gameObject = new GameObject("_DataGame");
-					UnityEngine.Object.DontDestroyOnLoad(gameObject);
-					_Instance = gameObject.AddComponent<DataGame>();
+					GameObject go = new GameObject("_DataGame");
+					DontDestroyOnLoad(go);
+					_Instance = go.AddComponent<DataGame>();
 				}
 			}
 			return _Instance;
@@ -34,10 +34,10 @@ public class DataGame : MonoBehaviour
 		// is destroyed.
 		if (_Instance != null && _Instance != this)
 		{
-			UnityEngine.Object.Destroy(_Instance.gameObject);
+			Destroy(_Instance.gameObject);
 		}
 		_Instance = this;
-		UnityEngine.Object.DontDestroyOnLoad(_Instance.gameObject);
+		DontDestroyOnLoad(_Instance.gameObject);
 		_IsInitialized = PlayerPrefs.GetInt("IsInitialized");
 		// The IsInitialized flag is zero only before InitData has ever run, so defaults are
 		// written once per install.
@@ -142,14 +142,14 @@ public class DataGame : MonoBehaviour
 	/// </summary>
 	public int getAchNum()
 	{
-		int num = 0;
+		int achNum = 0;
 		for (int i = 1; i <= 60; i++)
 		{
 			for (int j = 0; j < 3; j++)
 			{
-				num += PlayerPrefs.GetInt("Level" + i + "Target" + j);
+				achNum += PlayerPrefs.GetInt("Level" + i + "Target" + j);
 			}
 		}
-		return num;
+		return achNum;
 	}
 }
