@@ -72,10 +72,10 @@ public class Enemy : MonoBehaviour
 	}
 	void Update () {
 		RaycastHit hit;
-		LayerMask playercar = 1 << 11;
+		LayerMask otherCar = 1 << 11;
 		// The hit object is assumed to carry an Enemy; a layer 11 object without one would throw
 		// here.
-		if(Physics.Raycast(_Transform.position + new Vector3(0.0f, 0.0f, 0.0f), _Transform.forward, out hit, 25.0f, playercar)){
+		if(Physics.Raycast(_Transform.position + new Vector3(0.0f, 0.0f, 0.0f), _Transform.forward, out hit, 25.0f, otherCar)){
 			// Far ahead, only match the leading car's speed; close ahead, drop 15 below it, but
 			// never under 5.
 			if(Mathf.Abs(hit.transform.position.z - _Transform.position.z) >15.0f){
@@ -122,9 +122,9 @@ public class Enemy : MonoBehaviour
 			for (int i = 0; i < 4; i++) {
 				// Turns speed into tire turns per second; the divisor differs from the other
 				// direction's, so each model's wheel size is fixed here.
-				float r = _Speed / 3.5814157f;
-				float c = r * 360.0f * Time.fixedDeltaTime;
-				_Tire [i].Rotate (c, 0.0f, 0.0f, Space.Self);
+				float tireTurnsPerSecond = _Speed / 3.5814157f;
+				float degrees = tireTurnsPerSecond * 360.0f * Time.fixedDeltaTime;
+				_Tire [i].Rotate (degrees, 0.0f, 0.0f, Space.Self);
 			}
 			// Sideways drift is 0.2 of forward speed; position is then clamped so the car stops
 			// exactly on the target lane.
@@ -149,9 +149,9 @@ public class Enemy : MonoBehaviour
 			_Transform.position = new Vector3 (_ClampX, _Transform.position.y, _Transform.position.z);
 		} else {
 			for (int i = 0; i < 4; i++) {
-				float r = _Speed / 11.309733f;
-				float c = - r * 360.0f * Time.fixedDeltaTime;
-				_Tire [i].Rotate (c, 0.0f, 0.0f, Space.Self);
+				float tireTurnsPerSecond = _Speed / 11.309733f;
+				float degrees = - tireTurnsPerSecond * 360.0f * Time.fixedDeltaTime;
+				_Tire [i].Rotate (degrees, 0.0f, 0.0f, Space.Self);
 			}
 			_Transform.Translate (new Vector3 (0.0f, 0.0f, -1.0f) * _Speed * Time.fixedDeltaTime, Space.World);
 		}

@@ -65,11 +65,11 @@ public class UI_ResultEndless : MonoBehaviour
         float distanceInKm = distance / 3000.0f;
         _LabelDistance.text = string.Format("{0:0.00} KM", distanceInKm);
 
-        float speed = GameScene._Instance._TargetData._HighSpeed[0];
-        _LabelAchSpeed.text = string.Format("{0:0.0} SEC", speed);
+        float highSpeedTime = GameScene._Instance._TargetData._HighSpeed[0];
+        _LabelAchSpeed.text = string.Format("{0:0.0} SEC", highSpeedTime);
 
-        float time = GameScene._Instance._TargetData._ReverseDrive;
-        _LabelAchReverse.text = string.Format("{0:0.0} SEC", time);
+        float reverseTime = GameScene._Instance._TargetData._ReverseDrive;
+        _LabelAchReverse.text = string.Format("{0:0.0} SEC", reverseTime);
 
         int nearPass = GameScene._Instance._TargetData._NearPassCount;
         _LabelNearPass.text = string.Format("x {0:0}", nearPass);
@@ -83,8 +83,8 @@ public class UI_ResultEndless : MonoBehaviour
         // same km value, so they always agree.
         _DistanceGold = Mathf.RoundToInt(distanceInKm * 100);
         _NearPassGold = nearPass * 20;
-        _SpeedGold = Mathf.RoundToInt(speed * 5);
-        _ReverseGold = Mathf.RoundToInt(time * 5);
+        _SpeedGold = Mathf.RoundToInt(highSpeedTime * 5);
+        _ReverseGold = Mathf.RoundToInt(reverseTime * 5);
         // Example: 2 + 150 + 3 near passes (60) + 4.2 s (21) + 1.0 s (5) = 238 coins.
         _TotalGold = _ScoreGold + _DistanceGold + _NearPassGold + _SpeedGold + _ReverseGold;
 
