@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs that need no scene: localisation, first-run data, best score, audio.</summary>
+/// <summary>What needs no scene: localisation, first-run data, best score, audio.</summary>
 public class DataTests : GameTest
 {
 	[Fact]
